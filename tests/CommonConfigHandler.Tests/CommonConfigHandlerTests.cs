@@ -84,7 +84,8 @@ namespace CommonConfigHandler.Tests
         [Fact]
         public void GetBrandInfo_ReadsEveryChild()
         {
-            AssertInfo(CommonConfigHandler.GetBrandInfo(WriteConfig(InfoXml("brandInfo", null))), null, null);
+            string config = WriteConfig(InfoXml("brandInfo", null));
+            AssertInfo(CommonConfigHandler.GetBrandInfo(config), null, null);
         }
 
         [Fact]
@@ -143,7 +144,8 @@ namespace CommonConfigHandler.Tests
         [Fact]
         public void GetBrandInfo_WithoutUrl_KeepsWhatWasRead()
         {
-            AssertInfo(CommonConfigHandler.GetBrandInfo(WriteConfig(InfoXml("brandInfo", "url"))), "url", null);
+            string config = WriteConfig(InfoXml("brandInfo", "url"));
+            AssertInfo(CommonConfigHandler.GetBrandInfo(config), "url", null);
         }
 
         [Fact]
